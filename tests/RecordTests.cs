@@ -4,10 +4,10 @@ using Xunit;
 
 public class RecordTests : PlayerTest
 {
-	// Records an outer-head stroke, then the red pad a quarter second later.
+	// Records an outer-head stroke, the red pad a quarter second later, then the orange pad.
 	static void Record ()
 	{
-		Run ("click RecordBtn", "wait 0.5", "tap 300 275", "wait 0.25", "press Red");
+		Run ("click RecordBtn", "wait 0.5", "tap 300 275", "wait 0.25", "press Red", "press Orange");
 	}
 
 	[Fact]
@@ -20,9 +20,10 @@ public class RecordTests : PlayerTest
 		// PlayMethod saves and starts the replay 1.2 s (72 frames) on; the first stroke waits its 31.
 		Assert.InRange (FramesUntil ("[sound] TablaController plays ExternalClip", 200), 102, 106);
 		Assert.False (Get<Canvas> ("UI").enabled);
-		Assert.Equal ("1,7", PlayerPrefs.GetString ("Save1"));
-		Assert.Equal ("31,16", PlayerPrefs.GetString ("Savedelay1"));
+		Assert.Equal ("1,7,11", PlayerPrefs.GetString ("Save1"));
+		Assert.Equal ("31,16,0", PlayerPrefs.GetString ("Savedelay1"));
 		Assert.InRange (FramesUntil ("[sound] Red plays pad_red", 40), 16, 17);
+		Assert.InRange (FramesUntil ("[sound] Orange plays pad_orange", 40), 0, 2);
 		Assert.True (MenuCamera.mee._rotateAround);
 		Run ("wait 3.1");
 		Assert.False (Get<MenuCamera> ("Main Camera").enabled);
@@ -73,6 +74,7 @@ public class RecordTests : PlayerTest
 		Assert.Equal (1, TablaController.unitIndex);
 		Assert.Equal ("11", PlayerPrefs.GetString ("Save1"));
 		Assert.Equal ("10", PlayerPrefs.GetString ("Save10"));
+		Assert.Equal ("1) Saved Song_1", Get<Text> ("SavedSong1").text);
 		Engine.Boot ();
 		Engine.Load ("Game");
 		Run ("wait 0.1");
@@ -83,15 +85,15 @@ public class RecordTests : PlayerTest
 	[Fact]
 	public void SavedSongsPanelReplaysASlotAndCloseShowsItsButtonAgain ()
 	{
-		PlayerPrefs.SetString ("Save2", "9,12");
+		PlayerPrefs.SetString ("Save2", "7,11");
 		PlayerPrefs.SetString ("Savedelay2", "5,5");
 		InGame ();
 		Run ("click SavedBtn", "wait 0.2");
 		Assert.Equal (1, Get<Transform> ("SavedSoundsHolder").localScale.x);
 		Run ("click SlotPlay2", "wait 0.5");
 		Assert.False (Active ("SlotPlay2"));
-		Assert.True (Get<AudioSource> ("Blue").isPlaying);
-		Assert.True (Get<AudioSource> ("Green").isPlaying);
+		Assert.True (Get<AudioSource> ("Red").isPlaying);
+		Assert.True (Get<AudioSource> ("Orange").isPlaying);
 		Run ("click SavedClose");
 		Assert.True (Active ("SlotPlay2"));
 		Assert.True (Get<TablaController> ("TablaController").clickOnDrums);

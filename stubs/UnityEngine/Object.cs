@@ -48,10 +48,6 @@ namespace UnityEngine
 		internal bool inScene = true;
 		bool active = true;
 
-		public GameObject () : this ("New Game Object")
-		{
-		}
-
 		public GameObject (string name)
 		{
 			this.name = name;

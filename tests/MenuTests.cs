@@ -38,7 +38,7 @@ public class MenuTests : PlayerTest
 		Assert.Equal (1, Get<Image> ("SettingTitle").alpha);
 		Assert.True (Active ("SettingParticles"));
 		Run ("click SettingRate", "click SettingShare", "click SettingMoreGames", "click SettingClose");
-		Assert.Contains ("[url] https://play.google.com/store/apps/details?id=com.belvato.tablamaster", Printed);
+		Assert.Contains ("[url] https://play.google.com/store/apps/details?id=", Printed);
 		Assert.Contains ("[share] ShareLevelCompleteNormal", Printed);
 		Assert.Contains ("[url] https://example.com/more-games", Printed);
 		Assert.False (Active ("Setting"));

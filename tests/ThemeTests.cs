@@ -53,19 +53,30 @@ public class ThemeTests : PlayerTest
 	}
 
 	[Fact]
-	public void RatePopupOnTheThirdVisitUnlocksTheFourthTheme ()
+	public void RateAndSharePopupsOnTheThirdAndSixthVisit ()
 	{
 		PlayerPrefs.SetString (GameEnums.isTutorialStr, "true");
 		PlayerPrefs.SetString (GameEnums.Rateme, "false");
+		PlayerPrefs.SetString (GameEnums.Fshare, "false");
 		PlayerPrefs.SetInt (GameEnums.pagecount, 2);
 		Engine.Load ("Game");
 		Run ("wait 0.1");
 		Assert.True (Get<Canvas> ("RatePopup").enabled);
+		Assert.False (Get<Canvas> ("SharePopup").enabled);
 		Assert.Equal (gameConfigs.Rate_text, Get<Text> ("RateText").text);
 		Run ("click YesRate");
 		Assert.False (Get<Canvas> ("RatePopup").enabled);
 		Assert.Contains ("[url] https://play.google.com/store/apps/details?id=com.example.drumapp", Printed);
 		Assert.Equal ("true", PlayerPrefs.GetString (GameEnums.Tabla4));
+		PlayerPrefs.SetInt (GameEnums.pagecount, 5);
+		Engine.Load ("Game");
+		Run ("wait 0.1");
+		Assert.True (Get<Canvas> ("SharePopup").enabled);
+		Assert.Equal (gameConfigs.Share_text, Get<Text> ("ShareText").text);
+		Assert.Equal (0, PlayerPrefs.GetInt (GameEnums.pagecount));
+		Run ("click YesShare");
+		Assert.False (Get<Canvas> ("SharePopup").enabled);
+		Assert.Contains ("[share] ShareLevelCompleteNormal", Printed);
 	}
 
 	[Fact]
@@ -76,21 +87,6 @@ public class ThemeTests : PlayerTest
 		Run ("click Next", "wait 1.1", "click Next", "wait 1.1", "click Next", "click RateUnlock");
 		Assert.False (Active ("Lock4"));
 		Assert.True (Active ("Select"));
-	}
-
-	[Fact]
-	public void SharePopupOnTheSixthVisitRestartsTheCount ()
-	{
-		PlayerPrefs.SetString (GameEnums.isTutorialStr, "true");
-		PlayerPrefs.SetString (GameEnums.Fshare, "false");
-		PlayerPrefs.SetInt (GameEnums.pagecount, 5);
-		Engine.Load ("Game");
-		Run ("wait 0.1");
-		Assert.True (Get<Canvas> ("SharePopup").enabled);
-		Assert.Equal (0, PlayerPrefs.GetInt (GameEnums.pagecount));
-		Run ("click YesShare");
-		Assert.False (Get<Canvas> ("SharePopup").enabled);
-		Assert.Contains ("[share] ShareLevelCompleteNormal", Printed);
 	}
 
 	[Fact]

@@ -75,19 +75,15 @@ public class iTween : MonoBehaviour
 		iTween tween = target.AddComponent<iTween> ();
 		tween.kind = kind;
 		tween.args = args;
-		tween.delay = Number ("delay", 0);
-		tween.time = Number ("time", 1);
+		tween.delay = tween.Number ("delay", 0);
+		tween.time = tween.Number ("time", 1);
 		running.Add (tween);
-
-		float Number (string key, float otherwise)
-		{
-			return args.Contains (key) ? Convert.ToSingle (args[key]) : otherwise;
-		}
 	}
 
-	float Axis (string key, float current)
+	// The key's value, or the given one when the call leaves the key out.
+	float Number (string key, float otherwise)
 	{
-		return args.Contains (key) ? Convert.ToSingle (args[key]) : current;
+		return args.Contains (key) ? Convert.ToSingle (args[key]) : otherwise;
 	}
 
 	bool IsLocal { get { return args.Contains ("islocal") && (bool)args["islocal"]; } }
@@ -125,7 +121,7 @@ public class iTween : MonoBehaviour
 			elapsed -= delay;
 			begun = true;
 			from = Value;
-			to = kind == "fade" ? new Vector3 (Axis ("alpha", from.x), 0, 0) : new Vector3 (Axis ("x", from.x), Axis ("y", from.y), Axis ("z", from.z));
+			to = kind == "fade" ? new Vector3 (Number ("alpha", from.x), 0, 0) : new Vector3 (Number ("x", from.x), Number ("y", from.y), Number ("z", from.z));
 		}
 		float t = time <= 0 ? 1 : Mathf.Clamp (elapsed / time, 0, 1);
 		Value = from + (to - from) * Ease (args.Contains ("easetype") ? (EaseType)args["easetype"] : EaseType.linear, t);

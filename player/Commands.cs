@@ -125,7 +125,7 @@ public static class Commands
 			Console.WriteLine ("no object " + name);
 			return;
 		}
-		Console.WriteLine (name + ": active=" + o.activeInHierarchy + " position=" + o.transform.position + " scale=" + o.transform.localScale);
+		Console.WriteLine (name + ": active=" + o.activeInHierarchy + " position=" + o.transform.position + " angles=" + o.transform.eulerAngles + " scale=" + o.transform.localScale);
 		foreach (Component c in Engine.ComponentsOf (o).Where (c => !(c is Transform)))
 			Console.WriteLine ("  " + Describe (c));
 	}

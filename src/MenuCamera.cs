@@ -16,13 +16,7 @@ public class MenuCamera : MonoBehaviour {
 	}
 
 	void Update () {
-		if (_rotateAround) {
-			float turn = speed * Time.deltaTime;
-			float cos = (float)System.Math.Cos (turn * System.Math.PI / 180), sin = (float)System.Math.Sin (turn * System.Math.PI / 180);
-			// Turns the camera's offset from the target about the vertical axis, and the camera with it.
-			Vector3 offset = transform.position - target.position;
-			transform.position = target.position + new Vector3 (offset.x * cos + offset.z * sin, offset.y, offset.z * cos - offset.x * sin);
-			transform.eulerAngles = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y + turn, transform.eulerAngles.z);
-		}
+		if (_rotateAround)
+			transform.RotateAround (target.position, Vector3.up, speed * Time.deltaTime);
 	}
 }

@@ -38,6 +38,15 @@ namespace UnityEngine
 		{
 			return children[index];
 		}
+
+		// Turns the position about the axis through point, and the rotation with it; only the vertical axis.
+		public void RotateAround (Vector3 point, Vector3 axis, float angle)
+		{
+			float cos = (float)Math.Cos (angle * Math.PI / 180), sin = (float)Math.Sin (angle * Math.PI / 180);
+			Vector3 offset = position - point;
+			position = point + new Vector3 (offset.x * cos + offset.z * sin, offset.y, offset.z * cos - offset.x * sin);
+			eulerAngles = new Vector3 (eulerAngles.x, eulerAngles.y + angle, eulerAngles.z);
+		}
 	}
 
 	public class MonoBehaviour : Behaviour

@@ -41,6 +41,8 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
+
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t)
 		{
 			return a + (b - a) * Mathf.Clamp (t, 0, 1);

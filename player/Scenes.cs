@@ -39,8 +39,7 @@ public static class Scenes
 
 	static GameObject Button (string name, GameObject parent, params Action[] onClick)
 	{
-		GameObject o = New (name, parent);
-		o.AddComponent<Image> ().sprite = new Sprite { name = name.ToLower () };
+		GameObject o = Picture (name, parent);
 		Button button = o.AddComponent<Button> ();
 		foreach (Action call in onClick)
 			button.onClick.AddListener (call);

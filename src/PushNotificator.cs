@@ -112,7 +112,7 @@ public class PushNotificator : MonoBehaviour
 		if (PlayerPrefs.HasKey ("wklyNotificationID")) {
 			wklyNotificationID=PlayerPrefs.GetInt ("wklyNotificationID");
 		} 
-			PlayerPrefs.GetInt ("wklyNotificationID",wklyNotificationID);
+			PlayerPrefs.SetInt ("wklyNotificationID",++wklyNotificationID);
 
 	}
 

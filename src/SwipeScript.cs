@@ -78,8 +78,6 @@ public class SwipeScript : MonoBehaviour {
             return;
         }
 
-        if (xDir)
-            return;
         foreach (Touch touch in Input.touches)
         {
             if(touch.phase == TouchPhase.Began)

@@ -357,7 +357,7 @@ public class TablaController : MonoBehaviour {
 
 	public void OnUp()
 	{
-		iTween.ScaleTo(TablaCap.gameObject,iTween.Hash("x",tabla_UpAnimX,"y",tabla_UpAnimY,"z",tabla_UpAnimZ,"time",.01f,"eastype",iTween.EaseType.spring,"IgnoreTimeScale",true));
+		iTween.ScaleTo(TablaCap.gameObject,iTween.Hash("x",tabla_UpAnimX,"y",tabla_UpAnimY,"z",tabla_UpAnimZ,"time",.01f,"easetype",iTween.EaseType.spring,"IgnoreTimeScale",true));
 	}
 
 	public void MouseDownAnim()
@@ -368,7 +368,7 @@ public class TablaController : MonoBehaviour {
 
 	public void OnUp2()
 	{
-		iTween.ScaleTo(TablaCap2.gameObject,iTween.Hash("x",tabla_UpAnimX,"y",tabla_UpAnimY,"z",tabla_UpAnimZ,"time",.01f,"eastype",iTween.EaseType.spring,"IgnoreTimeScale",true));
+		iTween.ScaleTo(TablaCap2.gameObject,iTween.Hash("x",tabla_UpAnimX,"y",tabla_UpAnimY,"z",tabla_UpAnimZ,"time",.01f,"easetype",iTween.EaseType.spring,"IgnoreTimeScale",true));
 	}
 
 	public void MouseDownAnim2()

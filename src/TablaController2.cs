@@ -118,7 +118,7 @@ public class TablaController2 : MonoBehaviour {
 
 	public void OnUp2()
 	{
-		iTween.ScaleTo(TablaCap.gameObject,iTween.Hash("x",.9f,"y",1f,"time",.01f,"eastype",iTween.EaseType.spring,"IgnoreTimeScale",true));
+		iTween.ScaleTo(TablaCap.gameObject,iTween.Hash("x",.9f,"y",1f,"time",.01f,"easetype",iTween.EaseType.spring,"IgnoreTimeScale",true));
 	}
 
 	public void MouseDownAnim2()

@@ -44,6 +44,7 @@ public class ThemeSelection : MonoBehaviour
     public GameObject nextBtn;
     public GameObject prevBtn;
     public GameObject backBtn;
+    private Vector3 selectBtnOriginalPos;
 
     // Tabla Material Assets
     public Renderer dress1;
@@ -233,7 +234,8 @@ public class ThemeSelection : MonoBehaviour
         CameraUpPosition();
         CharacterBackPos();
         // Moving the select button to y = -100 puts it off screen and blocks a second click while
-        // the camera moves.
+        // the camera moves; MenuClicked puts it back.
+        selectBtnOriginalPos = selectBtn.transform.position;
         selectBtn.transform.position=new Vector3 (selectBtn.transform.position.x,-100,selectBtn.transform.position.z);
 		// 2 seconds leaves time for the 1-second camera tween to finish before allUI comes back.
 		Invoke ("CamOrtho",2f);
@@ -583,8 +585,8 @@ public class ThemeSelection : MonoBehaviour
 
 	public	void	MenuClicked ()
 	{
-		// Restores the starting view: theme 1, first dress, perspective camera position and
-		// rotation, and the character moved to the front.
+		// Restores the starting view: theme 1 with its buttons, first dress, perspective camera
+		// position and rotation, and the character moved to the front.
 		GameController.mee.OptionHolder_UI.transform.localScale=new Vector3(0,0,0);
 		nextClickCount = 0;
 		tablaSet_1.SetActive(true);
@@ -601,6 +603,9 @@ public class ThemeSelection : MonoBehaviour
 		}
 
 		Debug.Log ("Menu clicked");
+		selectBtn.transform.position = selectBtnOriginalPos;
+		nextBtn.SetActive (true);
+		ThemeSelectionBtnsComeFront ();
 		myCamera.transform.position = PersCamOriginalPos;
 		myCamera.transform.rotation = Quaternion.Euler (22f, 90, 0);
 		CharacterFrontPos ();

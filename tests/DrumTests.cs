@@ -124,4 +124,24 @@ public class DrumTests : PlayerTest
 		Run ("drag 200 550 -400", "wait 3");
 		Assert.InRange (Get<Transform> ("SongList").position.y, 0f, 0.5f);
 	}
+
+	[Fact]
+	public void HorizontalSwipeSnapsToAWholeUnitOnRelease ()
+	{
+		Engine.Load ("Game");
+		GameObject pages = new GameObject ("Pages");
+		pages.SetActive (false);
+		SwipeScript swipe = pages.AddComponent<SwipeScript> ();
+		swipe.xDir = true;
+		swipe._max = 3;
+		pages.SetActive (true);
+		Run ("wait 2.1");
+		foreach (TouchPhase phase in new[] { TouchPhase.Moved, TouchPhase.Ended }) {
+			Input.touches = new[] { new Touch { phase = phase, deltaPosition = new Vector2 (96, 0) } };
+			Commands.Frames (1);
+		}
+		Input.touches = new Touch[0];
+		Run ("wait 3");
+		Assert.InRange (pages.transform.position.x, 1.9f, 2f);
+	}
 }

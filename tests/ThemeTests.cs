@@ -104,11 +104,12 @@ public class ThemeTests : PlayerTest
 	[Fact]
 	public void SelectBringsTheGameUiAndMenuClickedReturnsToThemes ()
 	{
+		PlayerPrefs.SetString (GameEnums.Tabla2, "true");
 		Engine.Load ("Game");
 		Run ("wait 0.5");
 		Vector3 turning = Get<Transform> ("Main Camera").position;
 		Assert.NotEqual (-2f, turning.z);
-		Run ("click Select", "wait 2.5");
+		Run ("click Next", "wait 1.1", "click Select", "wait 2.5");
 		Assert.True (Active ("UI"));
 		Assert.False (Active ("LevelSelection_Sound"));
 		Assert.False (Get<MenuCamera> ("Main Camera").enabled);
@@ -117,6 +118,11 @@ public class ThemeTests : PlayerTest
 		Assert.False (Active ("UI"));
 		Assert.True (Get<AudioSource> ("LevelSelection_Sound").isPlaying);
 		Assert.True (MenuCamera.mee._rotateAround);
+		// The carousel is back at theme 1 with its buttons grown in and Select on screen.
+		Assert.Equal (new Vector3 (1, 1, 1).ToString (), Get<Transform> ("Select").localScale.ToString ());
+		Assert.Equal (0f, Get<Transform> ("Select").position.y);
+		Assert.Equal (new Vector3 (1, 1, 1).ToString (), Get<Transform> ("Next").localScale.ToString ());
+		Assert.False (Active ("Previous"));
 		Run ("click Select", "wait 2.5");
 		Assert.True (Active ("UI"));
 	}

@@ -152,7 +152,7 @@ public class TablaController : MonoBehaviour {
 									Invoke ("OnUp", .1f);
 									audsrc.clip = ExternalClip;
 									audsrc.Play ();
-									GameObject vx = Instantiate (myParticle [0], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [0], hit.point, Quaternion.Euler (90, 270, 0));
 									
 									// Each recorded stroke stores its clip code with the frames
 									// since the previous stroke. The two lists must stay the same
@@ -171,7 +171,7 @@ public class TablaController : MonoBehaviour {
 									Invoke ("OnUp", .1f);
 									audsrc.clip = OuterClip;
 									audsrc.Play ();
-									GameObject odf = Instantiate (myParticle [1], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [1], hit.point, Quaternion.Euler (90, 270, 0));
 									if (iRecord) {
 										presentClipNum = 2;
 										adclip.Add (presentClipNum);
@@ -186,7 +186,7 @@ public class TablaController : MonoBehaviour {
 									print ("Mid");
 									audsrc.clip = MidClip;
 									audsrc.Play ();
-									GameObject nmvx = Instantiate (myParticle [2], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [2], hit.point, Quaternion.Euler (90, 270, 0));
 									if (iRecord) {
 										presentClipNum = 3;
 										adclip.Add (presentClipNum);
@@ -200,7 +200,7 @@ public class TablaController : MonoBehaviour {
 									Invoke ("OnUp2", .1f);
 									audsrc.clip = ExternalClip1;
 									audsrc.Play ();
-									GameObject lj = Instantiate (myParticle [3], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [3], hit.point, Quaternion.Euler (90, 270, 0));
 									if (iRecord) {
 										presentClipNum = 4;
 										adclip.Add (presentClipNum);
@@ -216,7 +216,7 @@ public class TablaController : MonoBehaviour {
 									Invoke ("OnUp2", .1f);
 									audsrc.clip = OuterClip1;
 									audsrc.Play ();
-									GameObject mjk = Instantiate (myParticle [4], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [4], hit.point, Quaternion.Euler (90, 270, 0));
 									if (iRecord) {
 										presentClipNum = 5;
 										adclip.Add (presentClipNum);
@@ -232,7 +232,7 @@ public class TablaController : MonoBehaviour {
 									Invoke ("OnUp2", .1f);
 									audsrc.clip = MidClip1;
 									audsrc.Play ();
-									GameObject ngj = Instantiate (myParticle [5], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [5], hit.point, Quaternion.Euler (90, 270, 0));
 									if (iRecord) {
 										presentClipNum = 6;
 										adclip.Add (presentClipNum);
@@ -249,7 +249,7 @@ public class TablaController : MonoBehaviour {
 							if (PlayerPrefs.GetString (GameEnums.isTutorialStr) == "false" && PlayerPrefs.GetInt(GameEnums.IsTutorialInt) == 1) {
 								if (hit.transform.name == "External_1") {
 
-									GameObject vx = Instantiate (myParticle [0], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [0], hit.point, Quaternion.Euler (90, 270, 0));
 
 									MouseDownAnim ();
 									Invoke ("OnUp", .1f);
@@ -261,7 +261,7 @@ public class TablaController : MonoBehaviour {
 							}
 							if (PlayerPrefs.GetString (GameEnums.isTutorialStr) == "false" && PlayerPrefs.GetInt(GameEnums.IsTutorialInt) == 2) {
 								if (hit.transform.name == "Outer_1") {
-									GameObject odf = Instantiate (myParticle [1], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [1], hit.point, Quaternion.Euler (90, 270, 0));
 
 									MouseDownAnim ();
 									Invoke ("OnUp", .1f);
@@ -275,7 +275,7 @@ public class TablaController : MonoBehaviour {
 
 							if (PlayerPrefs.GetString (GameEnums.isTutorialStr) == "false" && PlayerPrefs.GetInt(GameEnums.IsTutorialInt) == 3) {
 								if (hit.transform.name == "Mid_1") {
-									GameObject nmvx = Instantiate (myParticle [2], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [2], hit.point, Quaternion.Euler (90, 270, 0));
 
 									MouseDownAnim ();
 									Invoke ("OnUp", .1f);
@@ -289,7 +289,7 @@ public class TablaController : MonoBehaviour {
 							if (PlayerPrefs.GetString (GameEnums.isTutorialStr) == "false" && PlayerPrefs.GetInt(GameEnums.IsTutorialInt) == 4) {
 								if (hit.transform.name == "External_2") {
 
-									GameObject lj = Instantiate (myParticle [3], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [3], hit.point, Quaternion.Euler (90, 270, 0));
 
 									MouseDownAnim2 ();
 									Invoke ("OnUp2", .1f);
@@ -302,7 +302,7 @@ public class TablaController : MonoBehaviour {
 
 							if (PlayerPrefs.GetString (GameEnums.isTutorialStr) == "false" && PlayerPrefs.GetInt(GameEnums.IsTutorialInt) == 5) {
 								if (hit.transform.name == "Outer_2") {
-									GameObject mjk = Instantiate (myParticle [4], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [4], hit.point, Quaternion.Euler (90, 270, 0));
 
 									MouseDownAnim2 ();
 									Invoke ("OnUp2", .1f);
@@ -315,7 +315,7 @@ public class TablaController : MonoBehaviour {
 
 							if (PlayerPrefs.GetString (GameEnums.isTutorialStr) == "false" && PlayerPrefs.GetInt(GameEnums.IsTutorialInt) == 6) {
 								if (hit.transform.name == "Mid_2") {
-									GameObject ngj = Instantiate (myParticle [5], hit.point, Quaternion.Euler (90, 270, 0)) as GameObject;
+									Instantiate (myParticle [5], hit.point, Quaternion.Euler (90, 270, 0));
 
 									MouseDownAnim2 ();
 									Invoke ("OnUp2", .1f);
@@ -487,16 +487,16 @@ public class TablaController : MonoBehaviour {
 	/// </summary>
 	public void savedata()
 	{	
-		int[] am = new int[adclip.Count]; 
+		int[] clips = new int[adclip.Count]; 
 		for (int i = 0; i < adclip.Count; i++) 
 		{
-			am[i] = adclip[i]; 
+			clips[i] = adclip[i]; 
 		}
 
-		int[] amd = new int[adclipdelay.Count]; 
+		int[] delays = new int[adclipdelay.Count]; 
 		for (int j = 0; j < adclipdelay.Count; j++) 
 		{
-			amd[j] = adclipdelay[j]; 
+			delays[j] = adclipdelay[j]; 
 		}
 
 		unitIndex =PlayerPrefs.GetInt(GameEnums.AudioSave,0);
@@ -513,8 +513,8 @@ public class TablaController : MonoBehaviour {
 		}
 		PlayerPrefs.SetInt(GameEnums.AudioSave,unitIndex);
 
-		PlayerPrefsX.SetIntArray ("Save"+unitIndex, am);
-		PlayerPrefsX.SetIntArray ("Savedelay"+unitIndex, amd);
+		PlayerPrefsX.SetIntArray ("Save"+unitIndex, clips);
+		PlayerPrefsX.SetIntArray ("Savedelay"+unitIndex, delays);
 
 		// Clearing both lists starts the next recording empty, because the saved arrays already
 		// hold copies.
@@ -607,19 +607,19 @@ public class TablaController : MonoBehaviour {
 	{
 		playIndex = index;
 
-		int[] AMM = PlayerPrefsX.GetIntArray("Save"+playIndex);
+		int[] clips = PlayerPrefsX.GetIntArray("Save"+playIndex);
 
 		adclip = new List<int>();
-		for (int i = 0; i < AMM.Length; i++) 
+		for (int i = 0; i < clips.Length; i++) 
 		{
-			adclip.Add (AMM [i]);
+			adclip.Add (clips [i]);
 		}
 
-		int[] AMD = PlayerPrefsX.GetIntArray("Savedelay"+playIndex);
+		int[] delays = PlayerPrefsX.GetIntArray("Savedelay"+playIndex);
 		adclipdelay=new List<int>();
-		for (int j = 0; j < AMD.Length; j++) 
+		for (int j = 0; j < delays.Length; j++) 
 		{
-			adclipdelay.Add (AMD [j]);
+			adclipdelay.Add (delays [j]);
 		}
 		playValue = 0;
 		lessdelay ();

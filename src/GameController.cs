@@ -31,14 +31,14 @@ public class GameController : MonoBehaviour {
 	bool popupClicked;
 	GameObject myCamera;
 	GameObject otherOptBtn;
-	GameObject barB;
+	GameObject slideBar;
 	public Text recordFirstText;
 
 	public GameObject recordFirstImg;//should activate only when user has not  recorded any thing and hit the play
 
 
 
-	Image imgClr;
+	Image recordFirstImage;
 
 	public GameObject okBtn;
 
@@ -70,7 +70,7 @@ public class GameController : MonoBehaviour {
 		print ("hello...i am Gamecontroler");
 
 		otherOptBtn = GameObject.Find ("OtherOptionsBtn");
-		barB = GameObject.Find ("SlideBar");
+		slideBar = GameObject.Find ("SlideBar");
 
 		Debug.Log ("clickcount is ::" + clickCountDetector);
 
@@ -95,11 +95,11 @@ public class GameController : MonoBehaviour {
 
 		PlusButtonsAPIExample.mee.HideButtons ();
 
-		Invoke ("for1stAdd", 1f);
+		Invoke ("FirstAd", 1f);
 
 	}
 
-	void for1stAdd(){
+	void FirstAd(){
 		if (gameConfigs.mee) {
 			gameConfigs.mee.runActions (gameConfigs.LEVELFAIL_page, 1);
 		}
@@ -122,8 +122,8 @@ public class GameController : MonoBehaviour {
 
 
 
-		imgClr = recordFirstImg.GetComponent<Image> ();
-		imgClr.CrossFadeAlpha (0, 0, true);
+		recordFirstImage = recordFirstImg.GetComponent<Image> ();
+		recordFirstImage.CrossFadeAlpha (0, 0, true);
 		iTween.ScaleTo (recordFirstImg, iTween.Hash ("x", 0, "y", 0, "time", 0.01f));
 	}
 
@@ -152,14 +152,14 @@ public class GameController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Every call schedules one more calladd after LcAdDelay seconds, so quick repeated taps queue
-	/// several. calladd does nothing while a recording is in progress.
+	/// Every call schedules one more CallAd after LcAdDelay seconds, so quick repeated taps queue
+	/// several. CallAd does nothing while a recording is in progress.
 	/// </summary>
 	void Runaction () {
-		Invoke ("calladd", gameConfigs.LcAdDelay);
+		Invoke ("CallAd", gameConfigs.LcAdDelay);
 	}
 
-	void calladd() {
+	void CallAd() {
 		if (gameConfigs.mee&&!TablaController.mee.iRecord) {
 			gameConfigs.mee.runActions (gameConfigs.LEVELCOMPLETE_page, 1);
 		}
@@ -250,7 +250,7 @@ public class GameController : MonoBehaviour {
 			recordFirstImg.SetActive (true);
 			iTween.ScaleTo (recordFirstImg, iTween.Hash ("x", 1, "y", 1, "time", 0.1, "easetype", iTween.EaseType.linear));
 
-			imgClr.CrossFadeAlpha (1, 0.2f, true);
+			recordFirstImage.CrossFadeAlpha (1, 0.2f, true);
 			Debug.LogError ("You Need to record something before you can play");
 
 			// The OK button appears one second after the prompt. Until it is pressed, clickOnDrums
@@ -317,12 +317,12 @@ public class GameController : MonoBehaviour {
 		TablaController.mee.clickOnDrums = true;
 		okBtn.SetActive (false);
 		iTween.ScaleTo (recordFirstImg, iTween.Hash ("x", 0, "y", 0, "time", 0.1, "easetype", iTween.EaseType.linear));
-		imgClr.CrossFadeAlpha (0, 0.5f, true);
+		recordFirstImage.CrossFadeAlpha (0, 0.5f, true);
 	}
 
 
 	/// <summary>
-	/// Loading the scene destroys this object, which drops any calladd still pending from
+	/// Loading the scene destroys this object, which drops any CallAd still pending from
 	/// Runaction.
 	/// </summary>
 	public void MenuClick () {
@@ -421,15 +421,15 @@ public class GameController : MonoBehaviour {
 				iTween.MoveTo (otherOptionHolder_UI, iTween.Hash ("x", optHolderX_Out, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
 				Debug.Log ("change texture");
 				otherOptBtn.GetComponent<Image> ().sprite = leftArr;
-				barB.GetComponent<Image> ().sprite = leftArrBar;
-				iTween.MoveTo (barB, iTween.Hash ("x", -500, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
+				slideBar.GetComponent<Image> ().sprite = leftArrBar;
+				iTween.MoveTo (slideBar, iTween.Hash ("x", -500, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
 				iTween.MoveTo (otherOptBtn, iTween.Hash ("x", -500, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
 				clickCountDetector = 1;
 			} else if (clickCountDetector == 1) {
 				iTween.MoveTo (otherOptionHolder_UI, iTween.Hash ("x", optHolderX_In, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
 				otherOptBtn.GetComponent<Image> ().sprite = rightArr;
-				barB.GetComponent<Image> ().sprite = rightArrBar;
-				iTween.MoveTo (barB, iTween.Hash ("x", -435, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
+				slideBar.GetComponent<Image> ().sprite = rightArrBar;
+				iTween.MoveTo (slideBar, iTween.Hash ("x", -435, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
 				iTween.MoveTo (otherOptBtn, iTween.Hash ("x", -435, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
 				Debug.Log ("change texture again");
 				clickCountDetector = 0;
@@ -444,7 +444,7 @@ public class GameController : MonoBehaviour {
 		TablaController.mee.clickOnDrums = false;
 	}
 
-	void EnableBackgroundCliks () {
+	void EnableBackgroundClicks () {
 		TablaController.mee.clickOnDrums = true;
 	}
 
@@ -459,7 +459,7 @@ public class GameController : MonoBehaviour {
 		OptionButtonsZero ();
 
 		otherOptBtn.GetComponent<Image> ().sprite = rightArr;
-		barB.GetComponent<Image> ().sprite = rightArrBar;
+		slideBar.GetComponent<Image> ().sprite = rightArrBar;
 
 
 		iTween.ScaleTo (songSelectionHolder_UI, iTween.Hash ("x", 0, "y", 0, "time", 0.1f, "delay", 0, "easetype", iTween.EaseType.linear, "islocal", true));
@@ -469,7 +469,7 @@ public class GameController : MonoBehaviour {
 
 
 		iTween.MoveTo (otherOptionHolder_UI, iTween.Hash ("x", optHolderX_In, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
-		iTween.MoveTo (barB, iTween.Hash ("x", -430, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
+		iTween.MoveTo (slideBar, iTween.Hash ("x", -430, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
 		iTween.MoveTo (otherOptBtn, iTween.Hash ("x", rightbarXpos, "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
 
 		clickCountDetector = 0;
@@ -481,7 +481,7 @@ public class GameController : MonoBehaviour {
 		TablaController.mee.iPlay = false;
 		Debug.Log ("iplay is::" + TablaController.mee.iPlay);
 
-		EnableBackgroundCliks ();
+		EnableBackgroundClicks ();
 	}
 
 

@@ -50,30 +50,29 @@ public class PushNotificator : MonoBehaviour
 		// otherwise the notification is only logged.
 		if (additionalData != null && !isActive) {
 				if (additionalData.ContainsKey ("coins")) {
-				int coiinString;
+				int coins;
 				// A null or non-integer "coins" value grants nothing. A negative value lowers the
 				// stored total.
-				if (additionalData ["coins"] != null && int.TryParse (additionalData ["coins"].ToString (), out coiinString)) {
-					int preevCoinsss = PlayerPrefs.GetInt (GlobalVariables.sTotalCoinsAvaliable);
-					preevCoinsss = preevCoinsss + coiinString;
-					PlayerPrefs.SetInt (GlobalVariables.sTotalCoinsAvaliable, preevCoinsss);
+				if (additionalData ["coins"] != null && int.TryParse (additionalData ["coins"].ToString (), out coins)) {
+					int prevCoins = PlayerPrefs.GetInt (GlobalVariables.sTotalCoinsAvaliable);
+					prevCoins = prevCoins + coins;
+					PlayerPrefs.SetInt (GlobalVariables.sTotalCoinsAvaliable, prevCoins);
 						gameConfigs.mee.jarToast (additionalData ["coins"].ToString () + " Coins added successfully..");
 				}
 					
 				}
 
 				if (additionalData.ContainsKey ("train")) {
-				int trainTYpe;
+				int train;
 				// The string holds one character per train, and by default only the first is
 				// unlocked. The range check keeps Remove and Insert from throwing.
-				string prevTrainOters = PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString, "1000000000");
-				if (additionalData ["train"] != null && int.TryParse (additionalData ["train"].ToString (), out trainTYpe)
-					&& trainTYpe >= 0 && trainTYpe < prevTrainOters.Length) {
+				string prevTrains = PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString, "1000000000");
+				if (additionalData ["train"] != null && int.TryParse (additionalData ["train"].ToString (), out train)
+					&& train >= 0 && train < prevTrains.Length) {
 				// Removing one character and inserting "1" sets that slot. For example, train 3
 				// turns "1000000000" into "1001000000".
-				string imageFinal = prevTrainOters.Remove (trainTYpe, 1);
-				string cakefinaltData = imageFinal.Insert (trainTYpe, "1");
-				PlayerPrefs.SetString (GlobalVariables.sTrainsUnlockedString, cakefinaltData);
+				string newTrains = prevTrains.Remove (train, 1).Insert (train, "1");
+				PlayerPrefs.SetString (GlobalVariables.sTrainsUnlockedString, newTrains);
 				string trainUpdated = PlayerPrefs.GetString (GlobalVariables.sTrainsUnlockedString);
 				Debug.Log ("trains push data "+trainUpdated);
 				}
@@ -84,9 +83,9 @@ public class PushNotificator : MonoBehaviour
 	}
 
 
-	public static void setPushTag(string keyyy,string valuee){
+	public static void setPushTag(string key,string value){
 
-		OneSignal.SendTag(keyyy, valuee );
+		OneSignal.SendTag(key, value );
 	}
 
 	public static void ShowLocalNotification(int seconds){
@@ -106,8 +105,8 @@ public class PushNotificator : MonoBehaviour
 
 	public static void ShowwklylNotification(int seconds){
 
-		int rndntf=UnityEngine.Random.Range (0, localNotifList.Length);
-		Debug.Log ("----wklyNotification rnd::" +rndntf);
+		int notificationIndex=UnityEngine.Random.Range (0, localNotifList.Length);
+		Debug.Log ("----wklyNotification rnd::" +notificationIndex);
 
 		if (PlayerPrefs.HasKey ("wklyNotificationID")) {
 			wklyNotificationID=PlayerPrefs.GetInt ("wklyNotificationID");

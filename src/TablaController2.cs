@@ -32,8 +32,7 @@ public class TablaController2 : MonoBehaviour {
 		Input.multiTouchEnabled = true;
 		Vector2 joint_origin2D = new Vector2 (this.transform.position.x, this.transform.position.y);
 
-		Vector2 v_touch2D = new Vector2 (ExtEnd.transform.position.x, ExtEnd.transform.position.y);
-		ExternalDist = Vector2.Distance (joint_origin2D, v_touch2D);
+		ExternalDist = Vector2.Distance (joint_origin2D, new Vector2 (ExtEnd.transform.position.x, ExtEnd.transform.position.y));
 
 		OuterDist = Vector2.Distance (joint_origin2D, new Vector2 (OuterEnd.transform.position.x, OuterEnd.transform.position.y));
 
@@ -49,8 +48,8 @@ public class TablaController2 : MonoBehaviour {
 			Vector2 joint_origin2D = new Vector2 (this.transform.position.x, this.transform.position.y);
 
 			foreach (Touch touch in Input.touches) {
-				Vector3 temp1 = Camera.main.ScreenToWorldPoint (new Vector3 (touch.position.x, touch.position.y, 0));
-				Vector2 v_touch2D = new Vector2 (temp1.x,temp1.y);
+				Vector3 worldPoint = Camera.main.ScreenToWorldPoint (new Vector3 (touch.position.x, touch.position.y, 0));
+				Vector2 v_touch2D = new Vector2 (worldPoint.x,worldPoint.y);
 				float touchDist = Vector2.Distance (joint_origin2D, v_touch2D);
 
 				// Rings go by strict comparisons. A touch exactly on MidDist or OuterDist inside

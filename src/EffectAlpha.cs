@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class EffectAlpha : MonoBehaviour {
 	void OnEnable(){
-		Color ff = GetComponent<Renderer> ().material.color;
+		Color color = GetComponent<Renderer> ().material.color;
 		// The effect starts at 0.9 alpha on every enable.
-		ff.a = 0.9f;
-		GetComponent<Renderer> ().material.color = ff;
+		color.a = 0.9f;
+		GetComponent<Renderer> ().material.color = color;
 	}
 	// Use this for initialization
 	void Start () {

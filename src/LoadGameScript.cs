@@ -30,10 +30,10 @@ public class LoadGameScript : MonoBehaviour {
     }
    
     void LoadNextScene(){
-		StartCoroutine (loadLEvelTest ());
+		StartCoroutine (LoadLevel ());
 	}
 
-	IEnumerator loadLEvelTest(){
+	IEnumerator LoadLevel(){
         if (levelName == string.Empty)
         {
             yield break;

@@ -46,7 +46,7 @@ public class SwipeScript : MonoBehaviour {
         {
             // Horizontal input waits two seconds after enabling so the opening transition is not
             // dragged.
-            Invoke("After", 2);
+            Invoke("EnableControl", 2);
         }
         else
         {
@@ -54,7 +54,7 @@ public class SwipeScript : MonoBehaviour {
         }
     }
 
-    void After() {
+    void EnableControl() {
         canControl= true;
     }
 
